@@ -1,0 +1,26 @@
+using System;
+using UnityEngine;
+using UnityEngine.UIElements;
+
+/// <summary>
+/// Asset data for a tutorial readme: styles, icon, title and linked text sections.
+/// </summary>
+public class Readme : ScriptableObject
+{
+    public StyleSheet commonStyle;
+    public StyleSheet darkStyle;
+    public StyleSheet lightStyle;
+    public Texture2D icon;
+    public string title;
+    public Section[] sections;
+    public bool loadedLayout;
+
+    [Serializable]
+    public class Section
+    {
+        public string heading;
+        public string text;
+        public string linkText;
+        public string url;
+    }
+}
