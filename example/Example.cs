@@ -62,12 +62,10 @@ public static class Example
         player.SendMessage("OnTriggerEnter", new Collider());
         player.transform.position = new(1, 2, 3);
         WriteLine($"Stop after a trigger: {Frame()}");
-        WriteLine($"Camera: at {camera.transform.position}, player at {player.transform.position}");
+        WriteLine($"Camera: {camera.transform.position}, player: {player.transform.position}");
         player.SendMessage("OnDisable");
         WriteLine($"{startUp}; after OnDisable: map enabled {map.enabled}, Move gives {Frame(new(0, 1))}");
-        var readme = ScriptableObject.CreateInstance<Readme>();
-        readme.title = "Controls";
-        readme.sections = [new() { heading = "Walk" }, new() { heading = "Jump" }];
-        WriteLine($"Readme: {readme.title}: {readme.sections[0].heading}, {readme.sections[1].heading}");
+        var readme = new Readme { title = "Controls", sections = [new() { heading = "Walk" }] };
+        WriteLine($"Readme: {readme.title}: {readme.sections[0].heading}");
     }
 }

@@ -59,9 +59,8 @@ public class PlayerController : MonoBehaviour
     private void Update()
     {
         move = moveAction.ReadValue<Vector2>();
-        lookRL = lookAction.ReadValue<Vector2>();
-        // Accumulated, not per-frame, so the pitch holds between frames and sums all mouse
-        // movement.
+        lookRL += lookAction.ReadValue<Vector2>();
+        // Accumulated, not per-frame, so the pitch holds between frames and sums mouse movement.
         lookUD += lookAction.ReadValue<Vector2>();
         // Jumps only while a collision contact counts as ground.
         if (jumpAction.WasPressedThisFrame() && onGround == true)
@@ -119,9 +118,11 @@ public class PlayerController : MonoBehaviour
     private void Rotating()
     {
         var playerRotationHorizontal = lookRL.x * rotateSpeedRL * Time.deltaTime;
+        lookRL = default;
         // Pitch is limited to between -90 and 70 degrees; input is negated so moving the mouse up
         // tilts the camera up.
         var playerRotationVertical = Mathf.Clamp(-lookUD.y * rotateSpeedUD * Time.deltaTime, -90f, 70f);
+        lookUD.y = -playerRotationVertical / (rotateSpeedUD * Time.deltaTime);
 
         Quaternion rotation = Quaternion.Euler(0, playerRotationHorizontal, 0);
         // Yaw turns the whole body, so walking direction follows the view.

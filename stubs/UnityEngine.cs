@@ -10,10 +10,10 @@ public static class MathMembers
 {
     const float Deg2Rad = MathF.PI / 180;
 
-    extension(Vector2 vector)
+    extension(ref Vector2 vector)
     {
         public float x => vector.X;
-        public float y => vector.Y;
+        public float y { get => vector.Y; set => vector.Y = value; }
     }
 
     extension(Vector3 vector)
@@ -113,9 +113,6 @@ public record Collision(ContactPoint[] contacts);
 
 public class Collider { }
 
-public class ScriptableObject
-{
-    public static T CreateInstance<T>() where T : ScriptableObject, new() => new T();
-}
+public class ScriptableObject { }
 
 public class Texture2D { }

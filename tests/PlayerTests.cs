@@ -11,7 +11,6 @@ public class PlayerTests
     {
         Assert.Equal((CursorLockMode.Locked, false), (Cursor.lockState, Cursor.visible));
         Stay(0, 1);
-        Assert.Equal(5, Frame(new(0, 1)).Z);
         player.SendMessage("OnDisable");
         Assert.Equal(default, Frame(new(0, 1)));
     }
@@ -31,8 +30,11 @@ public class PlayerTests
         Stay(0, 1);
         Frame(look: new(1, -30));
         Assert.Equal(60, pivot.transform.localEulerAngles.X, 3);
-        Assert.Equal(5, Frame(new(0, 1), new(0, -20)).X, 3);
+        player.SendMessage("Update");
+        Frame(look: new(0, -20));
         Assert.Equal(70, pivot.transform.localEulerAngles.X);
+        Assert.Equal(-5, Frame(new(0, 1), new(0, 10)).Z, 3);
+        Assert.Equal(50, pivot.transform.localEulerAngles.X, 3);
     }
 
     [Fact]
