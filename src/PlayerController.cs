@@ -9,7 +9,7 @@ public class PlayerController : MonoBehaviour
     private InputAction sprintAction;
     private InputAction lookAction;
     private InputAction jumpAction;
-    private InputAction interacktAction;
+    private InputAction interactAction;
 
     private Vector2 move;
     private Vector2 lookRL;
