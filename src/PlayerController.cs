@@ -31,14 +31,12 @@ public class PlayerController : MonoBehaviour
 
     void OnEnable()
     {
-        var mapActions = InputActions.FindActionMap("Player");
-        mapActions.Enable();
+        InputActions.FindActionMap("Player").Enable();
     }
 
     void OnDisable()
     {
-        var mapActions = InputActions.FindActionMap("Player");
-        mapActions.Disable();
+        InputActions.FindActionMap("Player").Disable();
     }
 
     void Start()
@@ -124,9 +122,8 @@ public class PlayerController : MonoBehaviour
         var playerRotationVertical = Mathf.Clamp(-lookUD.y * rotateSpeedUD * Time.deltaTime, -90f, 70f);
         lookUD.y = -playerRotationVertical / (rotateSpeedUD * Time.deltaTime);
 
-        Quaternion rotation = Quaternion.Euler(0, playerRotationHorizontal, 0);
         // Yaw turns the whole body, so walking direction follows the view.
-        rb.MoveRotation(rb.rotation * rotation);
+        rb.MoveRotation(rb.rotation * Quaternion.Euler(0, playerRotationHorizontal, 0));
         cameraTransform.transform.localEulerAngles = new Vector3(playerRotationVertical, 0, 0);
     }
 
